@@ -34,6 +34,7 @@ public class PauseMenu : MonoBehaviour {
 		Application.LoadLevel (Application.loadedLevel);
 	}
 	public void MainMenu() {
+		Time.timeScale = 1;
 		Application.LoadLevel (0);
 	}
 	public void Quit() {
