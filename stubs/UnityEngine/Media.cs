@@ -1,7 +1,6 @@
 // A plain stand-in for the Unity engine: animation parameters and events, sound as text (no audio device), sprites and UI text.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine {
 	public class Animator : Component {
@@ -15,9 +14,7 @@ namespace UnityEngine {
 			bool was = GetBool(name);
 			(bools ??= new())[name] = value;
 			if (value && !was && events.TryGetValue(name, out var method)) {
-				foreach (var script in gameObject.components.OfType<MonoBehaviour>().ToList()) {
-					script.Send(method);
-				}
+				gameObject.SendMessage(method);
 			}
 		}
 	}

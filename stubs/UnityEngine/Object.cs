@@ -22,9 +22,7 @@ namespace UnityEngine {
 				g.components.Add(c.Clone(g));
 			}
 			g.transform.position = position;
-			foreach (var b in g.components.OfType<MonoBehaviour>()) {
-				b.Send("Awake");
-			}
+			g.SendMessage("Awake");
 			return g;
 		}
 	}
@@ -44,6 +42,12 @@ namespace UnityEngine {
 		public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
 		public void SetActive(bool value) => activeSelf = value;
 		public bool CompareTag(string tag) => this.tag == tag;
+
+		internal void SendMessage(string method, params object[] args) {
+			foreach (var b in components.OfType<MonoBehaviour>().ToList()) {
+				b.Send(method, args);
+			}
+		}
 
 		public T AddComponent<T>() where T : Component, new() {
 			var c = new T { gameObject = this };

@@ -65,12 +65,10 @@ namespace UnityEngine {
 		}
 
 		static void Tell(Collider2D to, Collider2D other, bool trigger) {
-			foreach (var script in to.gameObject.components.OfType<MonoBehaviour>().ToList()) {
-				if (trigger) {
-					script.Send("OnTriggerEnter2D", other);
-				} else {
-					script.Send("OnCollisionEnter2D", new Collision2D { gameObject = other.gameObject });
-				}
+			if (trigger) {
+				to.gameObject.SendMessage("OnTriggerEnter2D", other);
+			} else {
+				to.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = other.gameObject });
 			}
 		}
 	}
