@@ -39,7 +39,7 @@ public class EnemyController : MonoBehaviour {
 		HandleMovement (speed);
 		attackTimer += Time.deltaTime;
 
-		if(shouldDealDamage){
+		if(shouldDealDamage && !dying){
 			dealDamage();
 		}
 		if(health <= 0){

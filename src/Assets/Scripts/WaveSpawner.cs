@@ -40,7 +40,7 @@ public class WaveSpawner : MonoBehaviour {
 	}
 
 	void spawnSequence(){
-		Instantiate(enemy, gameObject.transform.position - new Vector3(-2 + gameObject.transform.localScale.x, 5.5f, 0), Quaternion.identity);
+		Instantiate(enemy, gameObject.transform.position - new Vector3(2 + gameObject.transform.localScale.x, 5.5f, 0), Quaternion.identity);
 		if(spawnNumber >= 2){
 			Instantiate(enemy, gameObject.transform.position + new Vector3(0, -5.5f, 0), Quaternion.identity);
 		}
